@@ -28,7 +28,7 @@ namespace GALREVAN.OPACModules.LibraryPageSizeSelect.Components
             var model = module.AutoMap<ModuleViewModel, LibraryPageSizeSelectViewModel>();
             
             // Get and assign the values for the page size options.
-            var bookContent = GetMetaFieldSelectionValues(module.ModuleConfig, "Content");
+            var pageSizes = GetMetaFieldSelectionValues(module.ModuleConfig, "Content");
             
             // Get and assign the values for show title.
             var titleVal = GetMetaFieldValue(module.ModuleConfig, "ShowTitle", "");
@@ -44,9 +44,9 @@ namespace GALREVAN.OPACModules.LibraryPageSizeSelect.Components
             }
                 // Content stays null when the config yields no selection values, so the view must
                 // cope with null.
-                if (bookContent != null)
+                if (pageSizes != null)
                 {
-                    model.Content = bookContent;
+                    model.Content = pageSizes;
                 }
             // The StringValues cast gives null when "size" is missing and joins repeated values
             // with commas, e.g. "?size=10&size=20" gives "10,20".
