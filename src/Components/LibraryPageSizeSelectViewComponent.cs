@@ -48,9 +48,9 @@ namespace GALREVAN.OPACModules.LibraryPageSizeSelect.Components
                 {
                     model.Content = pageSizes;
                 }
-            // The StringValues cast gives null when "size" is missing and joins repeated values
+            // The StringValues conversion gives null when "size" is missing and joins repeated values
             // with commas, e.g. "?size=10&size=20" gives "10,20".
-            model.CurrentPageSize = (string)HttpContext.Request.Query["size"];
+            model.CurrentPageSize = HttpContext.Request.Query["size"];
             
             string viewPath = GetViewPath(module, "LibraryPageSizeSelect", nameof(LibraryPageSizeSelect) + ".cshtml");
             return View(viewPath, model);
