@@ -42,12 +42,12 @@ namespace GALREVAN.OPACModules.LibraryPageSizeSelect.Components
             {
                 model.ShowTitle = true;
             }
-                // Content stays null when the config yields no selection values, so the view must
-                // cope with null.
-                if (pageSizes != null)
-                {
-                    model.Content = pageSizes;
-                }
+            // Content stays null when the config yields no selection values, so the view must
+            // cope with null.
+            if (pageSizes != null)
+            {
+                model.Content = pageSizes;
+            }
             // The StringValues conversion gives null when "size" is missing and joins repeated values
             // with commas, e.g. "?size=10&size=20" gives "10,20".
             model.CurrentPageSize = HttpContext.Request.Query["size"];
